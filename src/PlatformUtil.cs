@@ -10,12 +10,18 @@ public class PlatformUtil : IPlatform {
     private static PlatformUtil s_instance;
 
     /// <summary>
-    /// Always wraps an AndroidPlatform, whatever platform the app is running on, and logs
-    /// "Platform:Android" once when it is created.
+    /// Wraps the platform the app is running on (Android, iOS, or the desktop one for any other),
+    /// and logs "Platform:" with its name once when it is created.
     /// </summary>
     private PlatformUtil () {
-        _l.l("Platform:Android");
-        platform = new AndroidPlatform();
+        _l.l("Platform:" + Application.platform);
+        if (Application.platform == RuntimePlatform.Android) {
+            platform = new AndroidPlatform();
+        } else if (Application.platform == RuntimePlatform.IPhonePlayer) {
+            platform = new IosPlatform();
+        } else {
+            platform = new WinPlatform();
+        }
     }
 
     /// <summary>
