@@ -17,7 +17,7 @@ Console.WriteLine("getChannel: " + util.getChannel());
 Console.WriteLine("getVersionCode: " + util.getVersionCode());
 Console.WriteLine("getPackageName: " + util.getPackageName());
 Console.WriteLine("isAvilible: " + util.isAvilible(ios ? "weixin://" : "com.tencent.mm"));
-util.jumpApp(ios ? "weixin://" : "weixin://dl/chat");
+util.jumpApp("weixin://");
 util.wechatLogin("wx0123456789", "https://game.example/app/");
 util.wechatPay("gh_shop", "pages/pay?order=77");
 util.wechatShare("/tmp/share.png", 1);
