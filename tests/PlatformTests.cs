@@ -34,8 +34,12 @@ public class PlatformTests {
             Assert.Equal("StandIn", util.callFun("getProperty", "model"));
             Assert.Equal(2, log.ToString().Split("Platform:Android").Length);
 
-            // Any other platform gets the desktop one.
-            typeof(PlatformUtil).GetField("s_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            // iOS gets the native one, any other platform the desktop one.
+            var instance = typeof(PlatformUtil).GetField("s_instance", BindingFlags.NonPublic | BindingFlags.Static);
+            instance.SetValue(null, null);
+            Application.platform = RuntimePlatform.IPhonePlayer;
+            Assert.True(PlatformUtil.Instance.isAvilible("weixin://"));
+            instance.SetValue(null, null);
             Application.platform = RuntimePlatform.WindowsPlayer;
             Assert.Equal(int.MaxValue, PlatformUtil.Instance.getVersionCode());
         } finally {
