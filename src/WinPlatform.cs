@@ -47,7 +47,7 @@ public class WinPlatform : IPlatform {
     public void wechatLogin (string appid, string universalLink) {
     }
 
-    public void wechatPay (string code, string payMoney) {
+    public void wechatPay (string userName, string path) {
     }
 
     public void wechatShare (string picturePath, int shareType) {
